@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component that adds no behaviour to its object.
+/// </summary>
+public class savebtn : MonoBehaviour
+{
+}
