@@ -121,6 +121,7 @@ public class Bed : MonoBehaviour
     IEnumerator Typing()
     {
         IsInDialogue = true;
+        wordcount = 0;
         foreach(char letter in dialogue[index].ToCharArray())
         {   
              
@@ -137,6 +138,8 @@ public class Bed : MonoBehaviour
             if(wordcount == dialogue[index].Length && choices.Length != 0){
                   choice1.text = "";
                   choice2.text = "";
+                  choice1.gameObject.SetActive(true);
+                  choice2.gameObject.SetActive(true);
 
                   arrow_choice1.SetActive(true);
                   arrow_choice2.SetActive(true);

@@ -103,6 +103,7 @@ public class Dialogue : MonoBehaviour
             StartCoroutine(Typing());
             Debug.Log("Sierra");
             // Shows this character's portrait in the dialogue box.
+            Dialogueimg.SetActive(true);
             Dialogueimg.GetComponent<Image>().sprite = Charsprite;
         }
 
@@ -126,6 +127,7 @@ public class Dialogue : MonoBehaviour
     IEnumerator Typing()
     {
         IsInDialogue = true;
+        wordcount = 0;
         foreach(char letter in dialogue[index].ToCharArray())
         {   
              
@@ -141,6 +143,8 @@ public class Dialogue : MonoBehaviour
             if(wordcount == dialogue[index].Length && choices.Length != 0){
                   choice1.text = "";
                   choice2.text = "";
+                  choice1.gameObject.SetActive(true);
+                  choice2.gameObject.SetActive(true);
 
                   arrow_choice1.SetActive(true);
                   arrow_choice2.SetActive(true);

@@ -157,18 +157,16 @@ public class Player : MonoBehaviour
         // Returns null when no save file exists, so data.position below needs a save.
         PlayerData data = Loadfile.LoadGameData();
 
-        // JsonUtility reads only instance fields, so itemids and map come from this session's
-        // static values, not from the file.
-        Inventory.itemids = PlayerData.itemids;
+        Inventory.itemids = data.itemids;
         
         
 
         // Load position
         transform.position = new Vector2(data.position[0], data.position[1]);
         // Load day
-        Debug.Log(PlayerData.map);
+        Debug.Log(data.map);
         DayManager.dayx = data.day;
-        map = PlayerData.map;
+        map = data.map;
         // Disable the start up menu
         Welcome_Menu.SetActive(false);
         Debug.Log("xero");

@@ -2,16 +2,16 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Only instance fields (day, position, AIdata) reach the JSON. The static fields are never
-/// written.
+/// Only instance fields (day, position, itemids, map, AIdata) reach the JSON. The static fields
+/// are never written.
 /// </summary>
 [System.Serializable]
 public class PlayerData
 {
     public int day;
     public float[] position;
-    public static int[] itemids;
-    public static string map;
+    public int[] itemids;
+    public string map;
     public static int panic;
     public static int buttons;
     public static int posdec;

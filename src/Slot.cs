@@ -34,7 +34,7 @@ public class Slot : MonoBehaviour, IDropHandler
             droppedItem.transform.SetParent(this.transform);
             droppedItem.transform.position = this.transform.position;
 
-            inv.items[droppedItem.slotId] = item.GetComponent<ItemData>().item;
+            inv.items[item.GetComponent<ItemData>().slotId] = item.GetComponent<ItemData>().item;
             inv.items[id] = droppedItem.item;
             
             

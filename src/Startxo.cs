@@ -32,7 +32,8 @@ public class Startxo : MonoBehaviour
     /// </summary>
     public static DateTime time = new DateTime(2023, 12, 1, 10, 0, 10);
    /// <summary>
-   /// At 18:00:10 Update shows Canvas_Panel, so after sixteen 30-minute trips the day ends.
+   /// At 18:00:10 of the day in play Update shows Canvas_Panel, so after sixteen 30-minute trips
+   /// the day ends.
    /// </summary>
    private static DateTime final = new DateTime(2023,  12, 1, 18, 0, 10);
     public static TextMeshProUGUI timetext;
@@ -95,6 +96,9 @@ public class Startxo : MonoBehaviour
         // day.
         time = new DateTime(2023, 12, DayManager.dayx + 1, 10, 0, 10);
         int dayx = int.Parse(time.ToString("dd").TrimStart('0'));
+        // The new day is the day in play: DayManager enables its script, and saves store it.
+        DayManager.dayx = dayx;
+        DayManager.bed = true;
         UnityEngine.Debug.Log(dayx);
         timetext.text = time.ToString("t", CultureInfo.GetCultureInfo("en-US"))+ "<br> Day " + dayx;
     }
@@ -103,7 +107,7 @@ public class Startxo : MonoBehaviour
     void Update()
     {
         // Checked every frame, so the panel stays on until the clock is set back below final.
-        if(time >= final)
+        if(time.TimeOfDay >= final.TimeOfDay)
         {
             Canvas_Panel.SetActive(true);
             if(selected == false)
