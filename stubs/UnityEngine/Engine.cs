@@ -52,7 +52,6 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => Frames.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
         public static GameObject FindGameObjectWithTag(string tag) => Frames.objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
-        public override string ToString() => name;
     }
 
     public class Component
@@ -62,7 +61,6 @@ namespace UnityEngine
         public string tag => gameObject.tag;
         public bool CompareTag(string tag) => gameObject.tag == tag;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public override string ToString() => gameObject.name + " (" + GetType().Name + ")";
     }
 
     public class Transform : Component
@@ -118,7 +116,6 @@ namespace UnityEngine
     public class AsyncOperation
     {
         internal System.Threading.Tasks.Task task;
-        public bool isDone => task.IsCompleted;
     }
 
     /// <summary>
@@ -179,10 +176,10 @@ namespace UnityEngine
                 behaviour.started = true;
                 Call(behaviour, "Start");
             }
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.isActiveAndEnabled))
+            foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.started && b.isActiveAndEnabled))
                 Call(behaviour, "FixedUpdate");
             Physics2D.Step();
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.isActiveAndEnabled))
+            foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.started && b.isActiveAndEnabled))
                 Call(behaviour, "Update");
             var dueRoutines = routines.Where(r => r.due <= Time.now + 1e-9).ToList();
             routines.RemoveAll(dueRoutines.Contains);
@@ -249,8 +246,6 @@ namespace UnityEngine
         internal static long frame;
         internal static double now => frame * 0.02;
         public static float fixedDeltaTime => 0.02f;
-        public static float deltaTime => fixedDeltaTime;
-        public static float time => (float)now;
     }
 
     public enum KeyCode { A, D, S, W, Q, Return, Escape, LeftArrow, RightArrow, UpArrow, DownArrow }
