@@ -13,7 +13,6 @@ public class narrator_txt : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Narrator_txt.text = "";
         day = 0;
     }
 

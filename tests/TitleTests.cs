@@ -60,7 +60,7 @@ public class TitleTests : Play
         Do("wait 0.4");
         Assert.Equal(typed + 10, Text("Narrator_Txt").Length);
         Do("wait 2");
-        Assert.EndsWith(Text("Narrator_Txt"), Scene.Narration);
+        Assert.Equal(Scene.Narration, Text("Narrator_Txt"));
     }
 
     [Fact]
