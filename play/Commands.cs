@@ -65,13 +65,14 @@ public static class Commands
             output.WriteLine("no item to drag from slot " + from + " to slot " + to);
             return;
         }
+        // The event system acts in a frame, after a new item's Start.
+        Frames.Step();
         ItemData item = inv.slots[from].transform.GetChild(0).GetComponent<ItemData>();
         PointerEventData pointer = new PointerEventData { pointerDrag = item.gameObject, position = inv.slots[to].transform.position };
         Frames.Call(item, "OnBeginDrag", pointer);
         Frames.Call(item, "OnDrag", pointer);
         Frames.Call(inv.slots[to].GetComponent<Slot>(), "OnDrop", pointer);
         Frames.Call(item, "OnEndDrag", pointer);
-        Frames.Step();
     }
 
     /// <summary>The public fields of the object's components, statics included, as the inspector shows them.</summary>

@@ -31,12 +31,12 @@ public class ItemTests : Play
     public void Drag_MovesOntoAnEmptySlot_SwapsWithAFullOne()
     {
         Begin();
-        Do("d 0.4", "q", "d 0.3", "q", "drag 0 2");
-        Assert.Equal(new[] { -1, 2, 1 }, Items);
-        Assert.Equal("Slot_2", SlotOf("Item_1"));
-        Do("drag 1 2");
-        Assert.Equal(new[] { -1, 1, 2 }, Items);
-        Assert.Equal("Slot_1", SlotOf("Item_1"));
+        Do("d 0.4", "q", "d 0.3", "q", "drag 1 2");
+        Assert.Equal(new[] { 1, -1, 2 }, Items);
         Assert.Equal("Slot_2", SlotOf("Item_2"));
+        Do("drag 0 2");
+        Assert.Equal(new[] { 2, -1, 1 }, Items);
+        Assert.Equal("Slot_0", SlotOf("Item_2"));
+        Assert.Equal("Slot_2", SlotOf("Item_1"));
     }
 }
