@@ -20,7 +20,7 @@ public class Screen
             seen.TryGetValue(obj, out var before);
             if (now.shown != before.shown)
                 changes.Add((now.shown ? "shown: " : "hidden: ") + obj.name);
-            if (now.text != before.text && now.text != "")
+            if (now.text != null && now.text != (before.text ?? ""))
                 changes.Add(obj.name + " reads \"" + now.text + "\"");
             seen[obj] = now;
         }
