@@ -75,6 +75,7 @@ public class Bed : MonoBehaviour
                     // The second answer just closes the panel without sleeping.
                     DialoguePanel.SetActive(false);
                 }
+                choiceselect = secondchoice = false;
             }
         }
 
@@ -91,7 +92,7 @@ public class Bed : MonoBehaviour
         }
         // Q opens the panel only near the bed and only when it is closed, so this does not fire
         // together with the advance branch above.
-        if(Input.GetKeyDown(KeyCode.Q) && playerIsClose && !DialoguePanel.activeInHierarchy)
+        else if(Input.GetKeyDown(KeyCode.Q) && playerIsClose && !DialoguePanel.activeInHierarchy)
         {
             DialoguePanel.SetActive(true);
             StartCoroutine(Typing());
@@ -113,6 +114,7 @@ public class Bed : MonoBehaviour
         dialogueText.text = "";
         index = 0;
         DialoguePanel.SetActive(false);
+        StopAllCoroutines();
     }
     /// <summary>
     /// Types dialogue[index] one character every wordSpeed seconds and shows the two answers when

@@ -88,6 +88,7 @@ public class Dialogue : MonoBehaviour
                 {
                     DialoguePanel.SetActive(false);
                 }
+                choiceselect = secondchoice = false;
             }
         }
         // While the panel is open, Q only logs here, so lines do not advance from a key press.
@@ -119,6 +120,7 @@ public class Dialogue : MonoBehaviour
         dialogueText.text = "";
         index = 0;
         DialoguePanel.SetActive(false);
+        StopAllCoroutines();
     }
     /// <summary>
     /// Types dialogue[index] character by character and shows the answers when the count reaches

@@ -24,10 +24,12 @@ public class BedTests : Play
         Assert.True(Get<Day_2>("Day").enabled);
         Assert.False(Get<Day_1>("Day").enabled);
         Assert.False(Shown("Canvas_Panel"));
+        Do("a 0.5", "q", "wait 2.1", "d 0.5");
+        Assert.Equal(2, DayManager.dayx);
         Do("esc", "click save");
         string save = File.ReadAllText(Path.Combine(Application.persistentDataPath, "gameData.dat"));
         Assert.Equal(2, JsonDocument.Parse(save).RootElement.GetProperty("day").GetInt32());
-        Do("esc", "q", "wait 2.1");
+        Do("esc", "q", "wait 0.3", "q", "wait 2.1");
         Assert.Equal("10:00 AM<br> Day 3", Clock);
         Assert.True(Get<Day_3>("Day").enabled);
     }
@@ -37,7 +39,9 @@ public class BedTests : Play
     {
         Begin();
         bool before = Fading;
-        Do("w 0.44", "d 0.3", "q", "wait 0.3", "d", "enter", "wait 2.1");
+        Do("w 0.44", "d 0.3", "q", "wait 0.06", "esc", "esc", "q", "wait 0.3");
+        Assert.Equal("Go to sleep?", Text("dialogueText"));
+        Do("d", "enter", "wait 2.1");
         Assert.False(Shown("DialoguePanel"));
         Assert.Equal(before, Fading);
         Assert.Equal("10:30 AM<br> Day 1", Clock);

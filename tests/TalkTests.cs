@@ -33,9 +33,12 @@ public class TalkTests : Play
         Assert.False(Shown("arrow_choice1"));
         Do("enter");
         Assert.False(Shown("DialoguePanel"));
-        Do("q", "wait 0.3", "esc");
+        Do("q", "wait 0.06", "esc");
         Assert.False(Shown("DialoguePanel"));
-        Do("q", "wait 0.3", "d 1");
+        Do("esc", "q", "wait 0.3");
+        Assert.Equal("Good morning!", Text("dialogueText"));
+        Assert.False(Shown("arrow_choice2"));
+        Do("d 1");
         Assert.False(Shown("DialoguePanel"));
     }
 

@@ -99,7 +99,8 @@ namespace UnityEngine
     {
         internal bool started;
 
-        public void StartCoroutine(IEnumerator routine) => Frames.Resume(routine);
+        public void StartCoroutine(IEnumerator routine) => Frames.Resume(this, routine);
+        public void StopAllCoroutines() => Frames.routines.RemoveAll(r => r.owner == this);
         public void Invoke(string methodName, float time) => Frames.invokes.Add((this, methodName, Time.now + time));
         public static void print(object message) => Debug.Log(message);
     }
@@ -127,7 +128,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(MonoBehaviour target, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
-        static readonly List<(IEnumerator routine, double due)> routines = new List<(IEnumerator, double)>();
+        internal static readonly List<(MonoBehaviour owner, IEnumerator routine, double due)> routines = new List<(MonoBehaviour, IEnumerator, double)>();
         static bool running;
         public static bool quit;
 
@@ -184,7 +185,7 @@ namespace UnityEngine
             var dueRoutines = routines.Where(r => r.due <= Time.now + 1e-9).ToList();
             routines.RemoveAll(dueRoutines.Contains);
             foreach (var routine in dueRoutines)
-                Resume(routine.routine);
+                Resume(routine.owner, routine.routine);
             var dueInvokes = invokes.Where(i => i.due <= Time.now + 1e-9).OrderBy(i => i.due).ToList();
             invokes.RemoveAll(dueInvokes.Contains);
             foreach (var invoke in dueInvokes)
@@ -200,7 +201,7 @@ namespace UnityEngine
         }
 
         /// <summary>Runs a coroutine up to its next yield and keeps it until that yield is due.</summary>
-        internal static void Resume(IEnumerator routine)
+        internal static void Resume(MonoBehaviour owner, IEnumerator routine)
         {
             try
             {
@@ -214,7 +215,7 @@ namespace UnityEngine
             if (routine.Current is AsyncOperation operation)
                 operation.task.Wait();
             double wait = routine.Current is WaitForSeconds w ? w.seconds : 0;
-            routines.Add((routine, Time.now + Math.Max(wait, Time.fixedDeltaTime / 2)));
+            routines.Add((owner, routine, Time.now + Math.Max(wait, Time.fixedDeltaTime / 2)));
         }
 
         /// <summary>Sends a message to the behaviours of an active object, as Unity's SendMessage.</summary>
