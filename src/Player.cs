@@ -154,8 +154,11 @@ public class Player : MonoBehaviour
     // Load File
     public void LoadPLayer() {
         Thread.Sleep(1000);
-        // Returns null when no save file exists, so data.position below needs a save.
+        // Returns null when no save file exists; then nothing is loaded.
         PlayerData data = Loadfile.LoadGameData();
+        if (data == null) {
+            return;
+        }
 
         Inventory.itemids = data.itemids;
         
@@ -170,6 +173,10 @@ public class Player : MonoBehaviour
         // Disable the start up menu
         Welcome_Menu.SetActive(false);
         Debug.Log("xero");
+        Desert_Cam.SetActive(false);
+        Forest_Camera.SetActive(false);
+        House_Camera.SetActive(false);
+        Tent_Cam.SetActive(false);
         if (map == "desert") {
             Desert_Cam.SetActive(true);
         }
@@ -182,8 +189,7 @@ public class Player : MonoBehaviour
         if (map == "tent") {
             Tent_Cam.SetActive(true);        
         }
-        // The village camera is switched off first and back on only for a village save. The other
-        // cameras are only ever switched on here.
+        // Every map camera is switched off first, and only the saved map's camera back on.
         Village_Camera.SetActive(false);
         if (map == "village") {
             Village_Camera.SetActive(true);

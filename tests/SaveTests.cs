@@ -36,6 +36,9 @@ public class SaveTests : Play
         Assert.True(Shown("Forest_Camera"));
         Assert.False(Shown("Village_Camera") || Shown("Welcome_Menu"));
         Assert.Equal(new[] { 1 }, Inventory.itemids);
+        Do("d 2", "esc", "click load");
+        Assert.True(Shown("Forest_Camera"));
+        Assert.False(Shown("Desert_Cam"));
     }
 
     [Fact]
@@ -43,6 +46,7 @@ public class SaveTests : Play
     {
         Do("wait 4.1", "click Load");
         Assert.Contains("Save File not found", Log);
+        Assert.DoesNotContain("Exception", Log);
         Assert.True(Shown("Welcome_Menu"));
         Do("click New");
         Assert.True(Shown("Select_arrow"));
