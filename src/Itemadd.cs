@@ -26,14 +26,15 @@ public class Itemadd : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-       // Only opens while the panel is closed, so holding the panel open prevents adding the item
-       // again.
+       // Only opens while the panel is closed; once taken, the item is switched off below, so it
+       // is added once.
        if(Input.GetKeyDown(KeyCode.Q) && playerIsClose && !DialoguePanel.activeInHierarchy)
         {
             UnityEngine.Debug.Log("inventory");
             DialoguePanel.SetActive(true);
             // data[0] must be an integer item id and data[1] the message, or parsing fails.
             inv.AddItem(int.Parse(data[0]));
+            enabled = false;
             dialogueText.text = data[1];
             // Hides the portrait and answer widgets left over from the talking dialogue.
             Dialogueimg.SetActive(false);

@@ -15,6 +15,8 @@ public class ItemTests : Play
         Assert.Equal(new[] { 1 }, Inventory.itemids);
         Assert.Equal("Slot_0", SlotOf("Item_1"));
         Assert.False(Shown("Dialogueimg") || Shown("choice1") || Shown("choice2") || Shown("arrow_choice1") || Shown("arrow_choice2"));
+        Do("a 0.4", "d 0.4", "q");
+        Assert.Equal(new[] { 1, -1, -1 }, Items);
     }
 
     [Fact]
