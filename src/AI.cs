@@ -26,7 +26,7 @@ public class AI : MonoBehaviour
     /// </summary>
     IEnumerator GetPrediction() {
         
-        UnityWebRequest www = UnityWebRequest.Get("http://localhost:5000/prediction/" + input_data);
+        using UnityWebRequest www = UnityWebRequest.Get("http://localhost:5000/prediction/" + input_data);
         yield return www.SendWebRequest();
         if(www.result != UnityWebRequest.Result.Success)
             {

@@ -56,7 +56,7 @@ public class Select_arrow : MonoBehaviour
             Debug.Log("Hera");
             Startxo.selected = true;
         }
-        if (Input.GetKey(KeyCode.Return))
+        if (Input.GetKeyDown(KeyCode.Return))
         {   
             Debug.Log("Scera");
             b = GameObject.FindGameObjectWithTag("fadeout").GetComponent<fadeout>();

@@ -147,8 +147,10 @@ public class Startxo : MonoBehaviour
             RedirectStandardOutput = true,
             CreateNoWindow = true
         };
-        Process process = new Process() { StartInfo = startInfo };
+        using Process process = new Process() { StartInfo = startInfo };
         process.Start();
+        // The output is read to its end, so a full pipe does not stop python.
+        process.StandardOutput.ReadToEnd();
         // WaitForExit blocks the calling thread until the process ends.
         process.WaitForExit();
     }

@@ -21,7 +21,7 @@ public class camera_switch : MonoBehaviour
     {
     }
 
-    public void OnCollisionEnter2d(Collision2D echo)
+    public void OnCollisionEnter2D(Collision2D echo)
     {
         Debug.Log("Indigo");
         foreach (ContactPoint2D contact in echo.contacts)

@@ -24,7 +24,7 @@ public class house_Switch : MonoBehaviour
     {
     }
 
-    public void OnCollisionEnter2d(Collision2D echo)
+    public void OnCollisionEnter2D(Collision2D echo)
     {
         Debug.Log("Indigo");
         foreach (ContactPoint2D contact in echo.contacts)
