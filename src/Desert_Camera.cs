@@ -23,7 +23,7 @@ public class Desert_Camera : MonoBehaviour
     {
     }
 
-    public void OnCollisionEnter2d(Collision2D echo)
+    public void OnCollisionEnter2D(Collision2D echo)
     {
    }
     

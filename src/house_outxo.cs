@@ -19,7 +19,7 @@ public class house_outxo : MonoBehaviour
     {
     }
 
-    public void OnCollisionEnter2d(Collision2D echo)
+    public void OnCollisionEnter2D(Collision2D echo)
     {
     }
     

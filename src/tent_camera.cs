@@ -26,7 +26,7 @@ public class tent_camera : MonoBehaviour
     {
     }
 
-    public void OnCollisionEnter2d(Collision2D echo)
+    public void OnCollisionEnter2D(Collision2D echo)
     {
    }
     
