@@ -54,14 +54,13 @@ public class Day_1 : MonoBehaviour
 
 
         // Order does not matter: every string goes to its own array slot.
-        foreach (KeyValuePair<string, Dictionary<string,string[]>> attributeName in dialogues){
-            var Obj_To_Be_Changed = attributeName.Key;
+        foreach (KeyValuePair<string, Dictionary<string,string[]>> character in dialogues){
+            var characterName = character.Key;
             
-            foreach(KeyValuePair<string, string[]> things in attributeName.Value){
+            foreach(KeyValuePair<string, string[]> entry in character.Value){
                 
-                var key = things.Key;
-                string[] do_the_needful = new string[10];
-                do_the_needful = things.Value;
+                var key = entry.Key;
+                string[] strings = entry.Value;
                 
                 Debug.Log("key equals:" + key);
                 
@@ -70,7 +69,7 @@ public class Day_1 : MonoBehaviour
                     i = 0;
                     
                     // For Loop
-                    foreach (var item in do_the_needful){
+                    foreach (var item in strings){
                         Debug.Log("for loop");
                         
                         Debug.Log("log it");
@@ -78,17 +77,17 @@ public class Day_1 : MonoBehaviour
                             // Writes into arrays that already exist, and an index past their
                             // length throws. Slots beyond the listed strings keep their earlier
                             // values.
-                            GameObject.Find(Obj_To_Be_Changed).GetComponent<Dialogue>().dialogue[i] = item;
+                            GameObject.Find(characterName).GetComponent<Dialogue>().dialogue[i] = item;
                         }
                         else if (key == "choices"){
                             Debug.Log("log it");
-                            GameObject.Find(Obj_To_Be_Changed).GetComponent<Dialogue>().choices[i] = item;
+                            GameObject.Find(characterName).GetComponent<Dialogue>().choices[i] = item;
                         }
                         else if (key == "results"){
-                            GameObject.Find(Obj_To_Be_Changed).GetComponent<Dialogue>().results[i] = item;
+                            GameObject.Find(characterName).GetComponent<Dialogue>().results[i] = item;
                         }
-                        Debug.Log(do_the_needful.Length);
-                        if (i == do_the_needful.Length){
+                        Debug.Log(strings.Length);
+                        if (i == strings.Length){
                             i = 0;
                         }
                         else {
