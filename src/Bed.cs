@@ -17,7 +17,7 @@ public class Bed : MonoBehaviour
     public TextMeshProUGUI dialogueText;
     public TextMeshProUGUI choice1;
     public TextMeshProUGUI choice2;
-    private fadeout x;
+    private fadeout fade;
     public float wordSpeed;
     public bool playerIsClose;
     public bool choiceselect;
@@ -209,8 +209,8 @@ public class Bed : MonoBehaviour
     }
 
     public void sleep1 () {
-        x = fadeout_house.GetComponent<fadeout> ();
-        x.FadeToLevel (1);
+        fade = fadeout_house.GetComponent<fadeout> ();
+        fade.FadeToLevel (1);
          
         // Waits 2 seconds so the fade-out plays before the clock moves to the next day.
         Invoke("sleep2", 2);
@@ -221,7 +221,7 @@ public class Bed : MonoBehaviour
     /// </summary>
     public void sleep2 () {
         Startxo.nextday();
-        x.FadeToLevel (1);
+        fade.FadeToLevel (1);
     }
     public void OnCollisionEnter2D(Collision2D other)
     {

@@ -18,7 +18,7 @@ public class Select_arrow : MonoBehaviour
     public GameObject Leia_Flower;
     public GameObject time;
     private RectTransform m_RectTransform;
-    fadeout b;
+    fadeout fade;
     
     void Start()
     {
@@ -59,8 +59,8 @@ public class Select_arrow : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Return))
         {   
             Debug.Log("Scera");
-            b = GameObject.FindGameObjectWithTag("fadeout").GetComponent<fadeout>();
-            b.FadeToLevel(1);    
+            fade = GameObject.FindGameObjectWithTag("fadeout").GetComponent<fadeout>();
+            fade.FadeToLevel(1);    
             Invoke("set_bg", 1);
             
             // false comes from D or Right, true from A or Left.
