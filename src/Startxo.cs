@@ -83,7 +83,7 @@ public class Startxo : MonoBehaviour
         timetext.text = time.ToString("t", CultureInfo.GetCultureInfo("en-US")) + "<br> Day " + dayx;
     }
 
-    public static void timefifty(){
+    public static void timesixty(){
     
         time = time.AddHours(1);
         int dayx = int.Parse(time.ToString("dd").TrimStart('0'));
